@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("ViewModels.Tests")]
+[assembly: InternalsVisibleTo("DeepL")]
+
+namespace DeepL.ViewModels.OptionsHandling;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,7 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Persistence.Test")]
+
+namespace DeepL.Persistence;
+
+internal class AssemblyInfo { }

@@ -1,0 +1,4 @@
+namespace DeepL.Persistence;
+
+// deliberately no PublicAPI-Annotation
+public interface IResetEntity<out T> { T Reset(); }

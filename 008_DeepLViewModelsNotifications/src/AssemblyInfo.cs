@@ -1,0 +1,6 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace DeepL.ViewModels.Notifications;
+
+[ExcludeFromCodeCoverage]
+internal class AssemblyInfo { }

@@ -1,0 +1,7 @@
+using System.Windows;
+
+namespace DeepL.Views.TrayIcon;
+
+class AssemblyInfo
+{
+}
