@@ -3,7 +3,6 @@ using System.Windows;
 using System.Globalization;
 using System.Windows.Data;
 using DeepL.ViewModels.Dialogs.Display;
-using DeepL.Utilities.Exceptions;
 using DeepL.Views.Ui.Converters;
 
 namespace DeepL.Views.Dialogs;

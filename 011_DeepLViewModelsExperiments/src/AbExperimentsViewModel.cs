@@ -7,7 +7,7 @@ namespace DeepL.ViewModels.Experiments;
 
 [Component(Lifetime.Singleton, ignoreUiChecks: true)]
 [SuppressMessage("Performance", "CA1822:Mark members as static", Justification = "Method might need state in the future")]
-internal sealed class AbExperimentsViewModel : IAbExperimentsViewModel, IContainerInstance
+internal sealed class AbExperimentsViewModel : IAbExperimentsViewModel, IAbFlagSystem, IContainerInstance
 {
     public required IAbManageExperiments AbManageExperiments { get; init; }
 

@@ -6,7 +6,7 @@ namespace DeepL.ViewModels.Experiments
     /// <summary>
     /// Picks the control or test variant of this experiment through the shared flag system.
     /// </summary>
-    public class Dna2260Chooser : ABExperimentationChooserBase<IDna2260>
+    public class Dna2260Chooser : AbStaticExperimentationChooserBase<IDna2260>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-2260";
 
         public Dna2260Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

@@ -6,7 +6,7 @@ namespace DeepL.ViewModels.Experiments
     /// <summary>
     /// Picks the control or test variant of this experiment through the shared flag system.
     /// </summary>
-    public class Dna2578Chooser : ABExperimentationChooserBase<IDna2578>
+    public class Dna2578Chooser : AbStaticExperimentationChooserBase<IDna2578>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-2578";
 
         public Dna2578Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

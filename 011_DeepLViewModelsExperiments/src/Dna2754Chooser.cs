@@ -9,7 +9,7 @@ namespace DeepL.ViewModels.Experiments
     /// Chooser whose test variant needs the culture and login services, so it keeps them to pass
     /// on.
     /// </summary>
-    public class Dna2754Chooser : ABExperimentationChooserBase<IDna2754>
+    public class Dna2754Chooser : AbStaticExperimentationChooserBase<IDna2754>
     {
         public override string Name => "DNA-2754";
 
@@ -17,7 +17,7 @@ namespace DeepL.ViewModels.Experiments
         private readonly ILoginFacade loginFacade;
 
         public Dna2754Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger,
             ILoginFacade loginFacade,
             ICurrentCultureInfo currentCultureInfo)

@@ -8,7 +8,7 @@ namespace DeepL.ViewModels.Experiments
     /// Picks the control or test variant of this experiment; the variants live in their own
     /// sub-namespace.
     /// </summary>
-    public class Dna2839Chooser : ABExperimentationChooserBase<IDna2839>
+    public class Dna2839Chooser : AbStaticExperimentationChooserBase<IDna2839>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -16,7 +16,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-2839";
 
         public Dna2839Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

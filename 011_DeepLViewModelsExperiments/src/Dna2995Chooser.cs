@@ -6,7 +6,7 @@ namespace DeepL.ViewModels.Experiments
     /// <summary>
     /// Picks the control or test variant of this experiment through the shared flag system.
     /// </summary>
-    public class Dna2995Chooser : ABExperimentationChooserBase<IDna2995>
+    public class Dna2995Chooser : AbStaticExperimentationChooserBase<IDna2995>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-2995";
 
         public Dna2995Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

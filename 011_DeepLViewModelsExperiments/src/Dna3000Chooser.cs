@@ -6,7 +6,7 @@ namespace DeepL.ViewModels.Experiments
     /// <summary>
     /// Picks the control or test window-size variant through the shared flag system.
     /// </summary>
-    public class Dna3000Chooser : ABExperimentationChooserBase<IDna3000>
+    public class Dna3000Chooser : AbStaticExperimentationChooserBase<IDna3000>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-3000";
 
         public Dna3000Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

@@ -6,7 +6,7 @@ namespace DeepL.ViewModels.Experiments
     /// <summary>
     /// Picks the control or test variant of this experiment through the shared flag system.
     /// </summary>
-    public class Dna3009Chooser : ABExperimentationChooserBase<IDna3009>
+    public class Dna3009Chooser : AbStaticExperimentationChooserBase<IDna3009>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-3009";
 
         public Dna3009Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

@@ -6,7 +6,7 @@ namespace DeepL.ViewModels.Experiments
     /// <summary>
     /// Picks the control or test shortcut-timeout variant through the shared flag system.
     /// </summary>
-    public class Dna3122Chooser : ABExperimentationChooserBase<IDna3122>
+    public class Dna3122Chooser : AbStaticExperimentationChooserBase<IDna3122>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-3122";
 
         public Dna3122Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

@@ -6,7 +6,7 @@ namespace DeepL.ViewModels.Experiments
     /// <summary>
     /// Picks the control or test variant of this experiment through the shared flag system.
     /// </summary>
-    public class Dna3400Chooser : ABExperimentationChooserBase<IDna3400>
+    public class Dna3400Chooser : AbStaticExperimentationChooserBase<IDna3400>
     {
         /// <summary>
         /// Experiment key for this chooser; each chooser's key differs from the others.
@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Experiments
         public override string Name => "DNA-3400";
 
         public Dna3400Chooser(
-            IABFlagSystem flagSystem,
+            IAbFlagSystem flagSystem,
             ILogger logger)
             : base(
                 flagSystem,

@@ -1,0 +1,5 @@
+namespace DeepL.Persistence.ABExperimentation;
+
+internal interface IAbExperimentationOverridesRepository : IRepository<AbExperimentationOverridesEntity>
+{
+}
