@@ -42,10 +42,22 @@ internal sealed class UiThemingViewModel : IUiThemingViewModel, IDisposable
 
     public IObservable<UiTheme> ObserveAppliedThemeChanges => appliedTheme.DistinctUntilChanged().Skip(1);
 
-    private UiTheme ReadOsTheme() =>
-        personalizeKey.OpenKey(false)?.GetValue(RegistryNames.AppsUseLightThemeValueName) is { } value && Convert.ToInt32(value) == 0
-            ? UiTheme.Dark
-            : UiTheme.Light;
+    /// <summary>
+    /// A registry that can't be read gives the light theme.
+    /// </summary>
+    private UiTheme ReadOsTheme()
+    {
+        try
+        {
+            return personalizeKey.OpenKey(false)?.GetValue(RegistryNames.AppsUseLightThemeValueName) is { } value && Convert.ToInt32(value) == 0
+                ? UiTheme.Dark
+                : UiTheme.Light;
+        }
+        catch (Exception)
+        {
+            return UiTheme.Light;
+        }
+    }
 
     private void OnUserPreferenceChanged(object sender, UserPreferenceChangedEventArgs e) => appliedTheme.OnNext(ReadOsTheme());
 
