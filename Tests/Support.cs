@@ -32,7 +32,14 @@ internal sealed class AppFolder : IDisposable
     public void Dispose()
     {
         roots.ForEach(root => root.Dispose());
-        Directory.Delete(Path, true);
+        try
+        {
+            Directory.Delete(Path, true);
+        }
+        catch (IOException)
+        {
+            // a statistic sent in the background may still be logging
+        }
     }
 }
 
