@@ -1,3 +1,4 @@
+// Stand-in for the service behind the program: its experimentation gRPC service.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;

@@ -1,3 +1,4 @@
+// Stand-in for the service behind the program: the host of its endpoints (see Program.cs).
 using System.Collections.Concurrent;
 using System.Net;
 using System.Text.Json;

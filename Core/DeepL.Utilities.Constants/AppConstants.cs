@@ -1,0 +1,6 @@
+namespace DeepL.Utilities.Constants;
+
+public static class AppConstants
+{
+    public const string AppName = "DeepL";
+}
