@@ -95,7 +95,6 @@ public sealed class ExperimentationTests
     {
         using AppFolder folder = new();
         folder.Start().ExperimentationPersistence.Save(Experiments(new AbExperiment(1, "RATE-A", AbVariant.Treatment, 2, AbExperimentType.RateOpenApp)));
-        folder.SettingsFile = StandIn.WriteSettings(folder.Path, StandIn.FreePort(), StandIn.FreePort());
 
         var root = folder.Start();
         await root.ExperimentsFetched;

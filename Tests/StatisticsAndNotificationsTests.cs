@@ -84,7 +84,7 @@ public sealed class NotificationsTests
             runs++;
             ran.SetResult();
         })));
-        string toastId = ToastId(folder, @"Done \[Open\] \(PrimaryAction\)$");
+        string toastId = ToastId(folder, @"Done \[Open\] \(PrimaryAction\)");
         root.ToastPlatform.Activate("unknown", "PrimaryAction");
         root.ToastPlatform.Activate(toastId, "");
         root.ToastPlatform.Activate(toastId, "PrimaryAction");

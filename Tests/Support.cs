@@ -15,10 +15,12 @@ internal sealed class AppFolder : IDisposable
 
     public string Path { get; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "program-tests-" + Guid.NewGuid());
 
+    public AppFolder() => SettingsFile = StandIn.WriteSettings(Path, StandIn.FreePort(), StandIn.FreePort());
+
     /// <summary>
-    /// The settings file that ships with the program, unless a test points elsewhere.
+    /// Points at loopback ports where nothing listens, unless a test points it at a stand-in server.
     /// </summary>
-    public string SettingsFile { get; set; } = System.IO.Path.Combine(AppContext.BaseDirectory, "settings.json");
+    public string SettingsFile { get; set; }
 
     public string Log => File.ReadAllText(System.IO.Path.Combine(Path, "log.txt"));
 
@@ -79,8 +81,9 @@ internal sealed class StandIn : IAsyncDisposable
         return settingsFile;
     }
 
-    public static async Task<StandIn> StartAsync(string folder, string experimentsJson = "[]")
+    public static async Task<StandIn> StartAsync(string appFolder, string experimentsJson = "[]")
     {
+        string folder = System.IO.Path.Combine(appFolder, "server");
         int httpPort = FreePort();
         string settingsFile = WriteSettings(folder, FreePort(), httpPort);
         string experimentsFile = System.IO.Path.Combine(folder, "test-experiments.json");
