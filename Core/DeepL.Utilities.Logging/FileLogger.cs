@@ -13,11 +13,7 @@ public sealed partial class FileLogger : ILogger
     private readonly string logFile;
     private readonly object syncRoot = new();
 
-    public FileLogger(string logFile)
-    {
-        this.logFile = logFile;
-        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(logFile))!);
-    }
+    public FileLogger(string logFile) => this.logFile = logFile;
 
     public void Info(string messageTemplate, params object?[] arguments) => Write("INF", messageTemplate, arguments);
 
