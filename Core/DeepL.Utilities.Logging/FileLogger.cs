@@ -35,7 +35,7 @@ public sealed partial class FileLogger : ILogger
     /// <summary>
     /// Each placeholder takes the next argument in order, whatever its name.
     /// </summary>
-    internal static string Render(string messageTemplate, object?[] arguments)
+    private static string Render(string messageTemplate, object?[] arguments)
     {
         int index = 0;
         return Placeholder().Replace(messageTemplate,
