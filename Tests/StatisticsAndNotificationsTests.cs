@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Text.RegularExpressions;
 using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities.Geometry;
@@ -52,17 +53,42 @@ public sealed class StatisticsTests
 
 public sealed class NotificationsTests
 {
+    /// <summary>
+    /// Stands for the UI thread's context: what is posted to it runs with it as the current context.
+    /// </summary>
+    private sealed class UiContext : SynchronizationContext
+    {
+        public override void Post(SendOrPostCallback callback, object? state) => base.Post(_ =>
+        {
+            SetSynchronizationContext(this);
+            callback(state);
+            SetSynchronizationContext(null);
+        }, null);
+    }
+
     [Fact]
-    public async Task A_notification_is_shown_for_its_lifetime_and_one_without_text_never()
+    public async Task A_notification_is_shown_for_its_lifetime_on_the_ui_context_and_one_without_text_never()
     {
         using AppFolder folder = new();
+        UiContext ui = new();
+        SynchronizationContext? previous = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(ui);
         var notifications = folder.Start().NotificationsViewModel;
+        SynchronizationContext.SetSynchronizationContext(previous);
+        TaskCompletionSource<SynchronizationContext?> removedOn = new();
+        ((INotifyCollectionChanged)notifications.ShownNotifications).CollectionChanged += (_, change) =>
+        {
+            if (change.Action == NotifyCollectionChangedAction.Remove)
+            {
+                removedOn.TrySetResult(SynchronizationContext.Current);
+            }
+        };
 
         notifications.NotifyUser(new Notification(""));
         notifications.NotifyUser(new Notification("Saved") { Lifetime = TimeSpan.FromMilliseconds(200) });
 
         Assert.Equal("Saved", Assert.Single(notifications.ShownNotifications).Text);
-        await Task.Delay(1000);
+        Assert.Same(ui, await removedOn.Task.WaitAsync(TimeSpan.FromSeconds(5)));
         Assert.Empty(notifications.ShownNotifications);
     }
 

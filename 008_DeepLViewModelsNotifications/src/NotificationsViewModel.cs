@@ -4,6 +4,7 @@ using DeepL.ViewModels.Helper;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Extensions;
+using DeepL.Utilities.Scheduling;
 
 namespace DeepL.ViewModels.Notifications;
 
@@ -14,17 +15,18 @@ internal sealed class NotificationsViewModel : ViewModelBase, IDisposable, INoti
     public ReadOnlyObservableCollection<Notification> ShownNotifications { get; }
     private readonly ObservableCollection<Notification> shownNotifications = new();
 
-    public NotificationsViewModel(IEventAggregator events)
+    public NotificationsViewModel(IEventAggregator events, IHaveMainScheduler haveMainScheduler)
     {
         ShownNotifications = new ReadOnlyObservableCollection<Notification>(shownNotifications);
         this.events = events;
 
         // Each notification is added at once, then removed after its own Lifetime; Delay keys on
-        // the item, so lifetimes can differ per message.
+        // the item, so lifetimes can differ per message. The timer runs on the main scheduler, so the
+        // removal happens on the same thread as the add.
         events.Observe<Notification>()
             .Where(IsPresentable)
             .Do(n => shownNotifications.Add(n))
-            .Delay(notification => Observable.Timer(notification.Lifetime))
+            .Delay(notification => Observable.Timer(notification.Lifetime, haveMainScheduler.MainScheduler))
             .Subscribe(n => shownNotifications.Remove(n))
             .DisposeLaterBy(disposables);
 

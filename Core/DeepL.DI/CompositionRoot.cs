@@ -101,7 +101,7 @@ public sealed class CompositionRoot : IDisposable
         ];
         new StatisticHub(events, new StatisticSenderFactory(enrichers, RouteConfiguration, Logger), Logger).DisposeLaterBy(disposables);
         new StatisticObserver(events, events).DisposeLaterBy(disposables);
-        var notificationsViewModel = new NotificationsViewModel(events);
+        var notificationsViewModel = new NotificationsViewModel(events, MainScheduler);
         notificationsViewModel.DisposeLaterBy(disposables);
         NotificationsViewModel = notificationsViewModel;
         ToastPlatform = new LoggingToastPlatform(Logger);
