@@ -76,6 +76,7 @@ public sealed class StatisticObserver : IDisposable
 		}
 
 		isDisposed = true;
+		disposables.Dispose();
 
 		using (opened as IDisposable)
 		using (closed as IDisposable)
