@@ -168,25 +168,25 @@ public sealed class CompositionRoot : IDisposable
 
     private IReadOnlyList<object> CreateStaticExperiments(IAbFlagSystem flags) =>
     [
-        new StaticStaticExperiment<IDna2260>(new Dna2260Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna2578>(new Dna2578Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna2836>(new Dna2836Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna2838>(new Dna2838Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna2839>(new Dna2839Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna2987>(new Dna2987Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna2995>(new Dna2995Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3000>(new Dna3000Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3009>(new Dna3009Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3049>(new Dna3049Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3105>(new Dna3105Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3112>(new Dna3112Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3122>(new Dna3122Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3198>(new Dna3198Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3240>(new Dna3240Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna3400>(new Dna3400Chooser(flags, Logger)),
-        new StaticStaticExperiment<IDna14356>(new Dna14356Chooser(flags, Logger)),
-        new StaticStaticExperiment<IPt790>(new Pt790ExperimentChooser(flags, Logger)),
-        new StaticStaticExperiment<IPt870>(new Pt870ExperimentChooser(flags, Logger))
+        new StaticExperiment<IDna2260>(new Dna2260Chooser(flags, Logger)),
+        new StaticExperiment<IDna2578>(new Dna2578Chooser(flags, Logger)),
+        new StaticExperiment<IDna2836>(new Dna2836Chooser(flags, Logger)),
+        new StaticExperiment<IDna2838>(new Dna2838Chooser(flags, Logger)),
+        new StaticExperiment<IDna2839>(new Dna2839Chooser(flags, Logger)),
+        new StaticExperiment<IDna2987>(new Dna2987Chooser(flags, Logger)),
+        new StaticExperiment<IDna2995>(new Dna2995Chooser(flags, Logger)),
+        new StaticExperiment<IDna3000>(new Dna3000Chooser(flags, Logger)),
+        new StaticExperiment<IDna3009>(new Dna3009Chooser(flags, Logger)),
+        new StaticExperiment<IDna3049>(new Dna3049Chooser(flags, Logger)),
+        new StaticExperiment<IDna3105>(new Dna3105Chooser(flags, Logger)),
+        new StaticExperiment<IDna3112>(new Dna3112Chooser(flags, Logger)),
+        new StaticExperiment<IDna3122>(new Dna3122Chooser(flags, Logger)),
+        new StaticExperiment<IDna3198>(new Dna3198Chooser(flags, Logger)),
+        new StaticExperiment<IDna3240>(new Dna3240Chooser(flags, Logger)),
+        new StaticExperiment<IDna3400>(new Dna3400Chooser(flags, Logger)),
+        new StaticExperiment<IDna14356>(new Dna14356Chooser(flags, Logger)),
+        new StaticExperiment<IPt790>(new Pt790ExperimentChooser(flags, Logger)),
+        new StaticExperiment<IPt870>(new Pt870ExperimentChooser(flags, Logger))
     ];
 
     /// <summary>

@@ -7,12 +7,12 @@ namespace DeepL.ViewModels.Experiments;
 [SuppressMessage("Roslynator", "RCS1102:Make class static", Justification = "DI")]
 [Component(ignoreUiChecks: true)]
 [AutoConstructed<IStaticExperiment<object>>]
-internal class StaticStaticExperiment<T> : IStaticExperiment<T> where T : class
+internal class StaticExperiment<T> : IStaticExperiment<T> where T : class
 {
     public T Value { get; }
 
     /// <summary>
     /// The chooser runs once here, so Value stays fixed for this instance's lifetime.
     /// </summary>
-    internal StaticStaticExperiment(AbStaticExperimentationChooserBase<T> chooser) { Value = chooser.Create(); }
+    internal StaticExperiment(AbStaticExperimentationChooserBase<T> chooser) { Value = chooser.Create(); }
 }
