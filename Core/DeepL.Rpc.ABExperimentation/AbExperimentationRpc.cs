@@ -12,8 +12,6 @@ using DeepL.Utilities.Logging;
 
 using Grpc.Core;
 
-using DeepLExperiment = DeepL.Pb.Analytics.Experimentation.AppExperimentType;
-
 namespace DeepL.Rpc.ABExperimentation {
     internal class AbExperimentationRpc : GrpcClientBase<ExperimentationService.ExperimentationServiceClient>, IAbExperimentationRpc {
         private readonly IAbExperimentFactory experimentFactory;
@@ -80,7 +78,7 @@ namespace DeepL.Rpc.ABExperimentation {
                 result.ClientExperiments
                     .Where(e => {
                         var valid = e.WindowsMetadata.Type switch {
-                            DeepLExperiment.Openapp or DeepLExperiment.Closeapp => true,
+                            AppExperimentType.Openapp or AppExperimentType.Closeapp => true,
                             _ => false
                         };
                         returnFilteredExperiments |= !valid;
@@ -130,11 +128,11 @@ namespace DeepL.Rpc.ABExperimentation {
         /// GameDay has no wire type of its own and is sent as Openapp; the name prefix check on the
         /// way back restores it.
         /// </summary>
-        private static DeepLExperiment AssignExperimentType(IAbExperiment e)
+        private static AppExperimentType AssignExperimentType(IAbExperiment e)
             => e.Type switch {
-                AbExperimentType.RateOpenApp => DeepLExperiment.Openapp,
-                AbExperimentType.GameDay => DeepLExperiment.Openapp,
-                AbExperimentType.RateCloseApp => DeepLExperiment.Closeapp,
+                AbExperimentType.RateOpenApp => AppExperimentType.Openapp,
+                AbExperimentType.GameDay => AppExperimentType.Openapp,
+                AbExperimentType.RateCloseApp => AppExperimentType.Closeapp,
                 _ => default
             };
 
@@ -154,8 +152,8 @@ namespace DeepL.Rpc.ABExperimentation {
             // The throw cannot be reached from GetExperimentsAsync, because only Openapp and
             // Closeapp pass the earlier filter.
             return experiment.WindowsMetadata.Type switch {
-                DeepLExperiment.Openapp => AbExperimentType.RateOpenApp,
-                DeepLExperiment.Closeapp => AbExperimentType.RateCloseApp,
+                AppExperimentType.Openapp => AbExperimentType.RateOpenApp,
+                AppExperimentType.Closeapp => AbExperimentType.RateCloseApp,
                 _ => throw new InvalidOperationException("AppExperimentType WindowsMetadata unknown")
             };
         }
