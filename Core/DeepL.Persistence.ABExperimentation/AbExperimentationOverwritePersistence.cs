@@ -33,8 +33,8 @@ internal class AbExperimentationOverwritePersistence : IAbExperimentationOverwri
         repository.Entity = new AbExperimentationOverridesEntity()
         {
             Overrides =
-                overrides.Select(kvp => new AbExperimentationOverrideEntity
-                    { Name = kvp.Name, Id = kvp.Id, Variant = kvp.Variant }).ToList()
+                overrides.Select(overwrite => new AbExperimentationOverrideEntity
+                    { Name = overwrite.Name, Id = overwrite.Id, Variant = overwrite.Variant }).ToList()
         };
         // Entity has to be assigned before Save, or the previous overrides would be written.
         repository.Save();
