@@ -37,9 +37,7 @@ internal class DisplaySaveFileDialog : IDisplaySaveFileDialog, IContainerInstanc
                                        Title = title
                                   };
 
-          Boolean? result = dialog.ShowDialog();
-
-          if (result == true)
+          if (dialog.ShowDialog() == true)
           {
                this.lastDirectory = Path.GetDirectoryName(dialog.FileName);
                return dialog.FileName;

@@ -80,7 +80,7 @@ public sealed class TrayIcon : IDisposable, IContainerInstance, IDisplayTrayIcon
 
     private TaskbarIcon CreateTaskbarIcon()
     {
-        TaskbarIcon taskbarIcon = new()
+        return new()
         {
             Icon = DetermineIcon(),
             ToolTipText = AppConstants.AppName,
@@ -90,7 +90,6 @@ public sealed class TrayIcon : IDisposable, IContainerInstance, IDisplayTrayIcon
             LeftClickCommand = trayIconViewModel.OpenMainWindowCommand,
             NoLeftClickDelay = true
         };
-        return taskbarIcon;
     }
 
     private Icon DetermineIcon()
